@@ -1,0 +1,51 @@
+using System;
+using System.Data;
+using PCA_DataMod;
+using belmeTix.AppCommon.CentralApi;
+using Common.NonVisual;
+using Common.NonVisual.Db;
+using System.Windows.Interop;
+using PCA_DataMod.Models;
+using log4net;
+
+namespace belmeTix.AppCommon.Models
+{
+    public class InvoicePickItemInfo
+    {
+        public string ItemNumber { get; set; }
+        public string quantity { get; set; }
+
+        /// <summary>
+        /// Builds a pick item from a row. The "ItemNum" column maps to ItemNumber.
+        /// </summary>
+        public InvoicePickItemInfo(DataRow dr)
+        {                     
+            ItemNumber = PCA_DB.getString(dr, "ItemNum");
+            quantity = PCA_DB.getString(dr, "quantity").ToString();
+        }
+        /// <summary>
+        /// Lets callers create an item and set its properties in code.
+        /// </summary>
+        public InvoicePickItemInfo() {  }
+        /// <summary>
+        /// Returns false instead of throwing when the statement fails. The exception is dropped, so
+        /// callers only see the flag.
+        /// </summary>
+        public bool Save()
+        {
+            try
+            {
+                DbUtil.ExecuteNonQuery(ItemInsertTemplate(), AppInfo.ConnectionString, false);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+        public string ItemInsertTemplate()
+        {
+            return string.Format(@"");
+        }
+    }
+}
