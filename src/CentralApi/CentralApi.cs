@@ -1,11 +1,6 @@
-using DataSyncManager;
 using Newtonsoft.Json;
 using belmeTix.AppCommon.CentralApi;
 using belmeTix.Common.NonVisual;
-using belmeTix.Common.NoneVisual.Cr;
-using belmeTix.HospoEmm;
-using PCA_DataMod.POS.Services.Processor;
-using POS.Core;
 using System;
 using System.Collections.Generic;
 using System.IO.Compression;

@@ -157,7 +157,7 @@ namespace belmeTix.AppCommon.CentralApi
                 {
                     // Runs on the RabbitMQ client's dispatch thread, not on the thread that called
                     // Start.
-                    this.OnDataReceived(Encoding.UTF8.GetString(ea.Body));
+                    this.OnDataReceived(Encoding.UTF8.GetString(ea.Body.ToArray()));
                 };
 
                 consumer.Shutdown += (model, ea) =>

@@ -3,7 +3,6 @@ using PCA_DataMod;
 using System;
 using System.Data;
 using System.Linq;
-using System.Text.Json;
 
 namespace belmeTix.AppCommon.Models
 {

@@ -2,10 +2,9 @@ using System;
 using System.Data;
 using PCA_DataMod;
 using belmeTix.AppCommon.CentralApi;
-using Common.NonVisual;
-using Common.NonVisual.Db;
+using belmeTix.Common.NonVisual;
+using belmeTix.Common.NonVisual.Db;
 using System.Windows.Interop;
-using PCA_DataMod.Models;
 using log4net;
 
 namespace belmeTix.AppCommon.Models
@@ -35,7 +34,7 @@ namespace belmeTix.AppCommon.Models
         {
             try
             {
-                DbUtil.ExecuteNonQuery(ItemInsertTemplate(), AppInfo.ConnectionString, false);
+                DbUtil.ExecuteNonQuery(ItemInsertTemplate(), AppInfo.ConnectionString, false, ItemNumber, quantity);
                 return true;
             }
             catch (Exception)
@@ -45,7 +44,7 @@ namespace belmeTix.AppCommon.Models
         }
         public string ItemInsertTemplate()
         {
-            return string.Format(@"");
+            return "Insert into Invoice_PickItems(ItemNum, quantity) values(@p0, CAST(@p1 AS float))";
         }
     }
 }

@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using PCA_DataMod;
 using belmeTix.AppCommon.CentralApi;
-using Common.NonVisual;
-using Common.NonVisual.Db;
+using belmeTix.Common.NonVisual;
+using belmeTix.Common.NonVisual.Db;
 using System.Windows.Interop;
-using PCA_DataMod.Models;
 using log4net;
 
 namespace belmeTix.AppCommon.Models

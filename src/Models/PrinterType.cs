@@ -1,5 +1,3 @@
-using belmeTix.Common.NonVisual.Utils;
-
 namespace belmeTix.AppCommon.Models
 {
     /// <summary>

@@ -1,0 +1,11 @@
+namespace belmeTix.AppCommon.Progress
+{
+    /// <summary>
+    /// The panel the progress dialog shows.
+    /// </summary>
+    public enum ActivePanel
+    {
+        Progress,
+        LogItemView
+    }
+}
