@@ -47,7 +47,7 @@ namespace PCA_DataMod
         /// </summary>
         public static string GetCriteria(List<Tuple<string, string>> criteria)
         {
-            if (criteria == null || criteria.Count == 0)
+            if (criteria.Count == 0)
                 return string.Empty;
             return " where " + string.Join(" and ", criteria.Select(c => c.Item1 + c.Item2));
         }
