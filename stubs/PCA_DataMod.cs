@@ -18,6 +18,10 @@ namespace PCA_DataMod
 
         public static long getLong(DataRow row, string column) => Read(row, column, Convert.ToInt64);
 
+        public static double getDouble(DataRow row, string column) => Read(row, column, Convert.ToDouble);
+
+        public static float getFloat(DataRow row, string column) => Read(row, column, Convert.ToSingle);
+
         public static int getInteger(DataRow row, string column) => Read(row, column, Convert.ToInt32);
 
         public static DateTime getDate(DataRow row, string column) => Read(row, column, Convert.ToDateTime);

@@ -86,11 +86,12 @@ namespace belmeTix.AppCommon.Tests
         [Fact]
         public void GeneralLogInsertsUpdatesAndReadsBack()
         {
-            var log = new GeneralLogInfo { Store_ID = store, Station_ID = "ST1", Cashier_ID = "CASH1", Description = "Don't close", MessageSource = MessageSource.TimeClock };
+            CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+            var log = new GeneralLogInfo { Store_ID = store, Station_ID = "ST1", Cashier_ID = "CASH1", Description = "Don't close", MessageSource = MessageSource.TimeClock, Creation_date = new DateTime(2026, 1, 13, 9, 30, 15) };
             DbUtil.ExecuteNonQuery(log.GetGeneralLogInsertTemplate(), ConnectionString, false);
             var inserted = ReadLog(log.RowId);
-            Assert.Contains("Don't close", inserted.Description);
-            Assert.Equal(store, inserted.Store_ID);
+            Assert.Equal(new[] { store, "ST1", "Don't close" }, new[] { inserted.Store_ID, inserted.Station_ID, inserted.Description });
+            Assert.Equal(log.Creation_date, inserted.Creation_date);
             Assert.Equal(MessageSource.TimeClock, inserted.MessageSource);
 
             log.Description = "Closed at 'noon'";
@@ -109,8 +110,8 @@ namespace belmeTix.AppCommon.Tests
         public void RowReadersGiveEmptyValuesForDbNull()
         {
             var rows = Select("select 'CASH1' as Cashier_ID, 12.25::numeric as Commission, 3::bigint as ActiveEmployees, 'K1' as ItemNum, "
-                + "'INV1' as Invoice_Number, '2026-01-05 09:00' as DateTime, 2.5::float as quantity, 1.99::numeric as PricePer "
-                + "union all select null, null, null, null, null, null, null, null").Rows;
+                + "'INV1' as Invoice_Number, '2026-01-05 09:00' as DateTime, 2.5::float as quantity, 1.99::numeric as PricePer, "
+                + "'Kit' as ItemName, 0.5::real as Disc, 1.25::numeric as CostPer union all select null, null, null, null, null, null, null, null, null, null, null").Rows;
 
             var commission = new CommissionInfo(rows[0]);
             var invoice = new InvoiceInfo(rows[0]);

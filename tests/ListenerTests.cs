@@ -71,6 +71,7 @@ namespace belmeTix.AppCommon.Tests
                 var bare = Send(channel, "{\"params\":\"x\",\"eventMessage\":\"processdata\"}");
                 Assert.Equal(MessageSource.CentralApiMobileProcessData, bare.Source);
                 Assert.Equal("x", bare.RabbitMqMessage.EventMessage.Params);
+                Assert.Equal(MessageSource.RabbitMqSiteProfile, Send(channel, "{\"params\":\"/getsiteinfo\",\"eventMessage\":null}").Source);
 
                 Assert.Equal(MessageSource.None, Send(channel, "{\"eventMessage\":{\"eventMessage\":\"getnothing\"}}").Source);
                 Assert.Equal(MessageSource.None, Send(channel, "{}").Source);

@@ -25,7 +25,7 @@ namespace belmeTix.AppCommon.Tests
         }
 
         [Fact]
-        public void CloneOfAnOlderDesignCopiesItsFieldsAndAppendsTheNewOnesToTheSource()
+        public void CloneOfAnOlderDesignCopiesItsFieldsAndAppendsTheNewOnesToTheCopy()
         {
             var older = new BarcodeLabelDesigner(PrinterType.Dym0450) { DesignName = "Shelf" };
             older.ItemDescriptions.RemoveAll(d => d.Name == "Vendor Name" || d.Name == "Unit Size And Unit Type");
@@ -33,10 +33,10 @@ namespace belmeTix.AppCommon.Tests
 
             var copy = older.Clone();
 
-            Assert.Equal(oldFields, copy.ItemDescriptions.Select(d => d.Name));
+            Assert.Equal(oldFields, older.ItemDescriptions.Select(d => d.Name));
+            Assert.Equal(oldFields.Concat(new[] { "Vendor Name", "Unit Size And Unit Type" }), copy.ItemDescriptions.Select(d => d.Name));
             Assert.DoesNotContain(copy.ItemDescriptions, d => older.ItemDescriptions.Contains(d));
-            Assert.Equal(new[] { "Vendor Name", "Unit Size And Unit Type" }, older.ItemDescriptions.Skip(oldFields.Count).Select(d => d.Name));
-            Assert.Equal(new[] { 12, 13 }, older.ItemDescriptions.Skip(oldFields.Count).Select(d => d.Position));
+            Assert.Equal(new[] { 12, 13 }, copy.ItemDescriptions.Skip(oldFields.Count).Select(d => d.Position));
             Assert.Same(older.BarcodeLabels, copy.BarcodeLabels);
         }
 
@@ -51,6 +51,10 @@ namespace belmeTix.AppCommon.Tests
             copy.ItemDescriptions[3].Status = true;
             Assert.False(design.Equals(copy));
             Assert.Equal("Price/Company Name", copy.GetLine2());
+            var longer = design.Clone();
+            longer.ItemDescriptions.Add(new ItemDescription { Name = "Extra", Position = 12 });
+            Assert.False(design.Equals(longer));
+            Assert.False(longer.Equals(design));
             design.DesignName = "Renamed";
             Assert.False(design.Equals("not a design"));
         }

@@ -122,6 +122,7 @@ namespace belmeTix.AppCommon.CentralApi
                 // Reuses the connection that Stop leaves open.
                 if (Connection != null && Connection.IsOpen)
                     return;
+                Connection?.Dispose();
 
                 var factory = new ConnectionFactory()
                 {
@@ -143,6 +144,7 @@ namespace belmeTix.AppCommon.CentralApi
         {
             try
             {
+                Channel?.Dispose();
                 Channel = Connection.CreateModel();
 
                 Channel.ExchangeDeclare(CentralApiSettings.GetInstance().Token.ChannelName, "fanout");
@@ -190,9 +192,11 @@ namespace belmeTix.AppCommon.CentralApi
                 {
                     CentralApiService.WriteToGeneralLogFile("Rabbit MQ message: " + message);
 
-                    // The full envelope is tried first. If that fails, the whole text is read as a
-                    // bare EventMessage inside a new envelope.
+                    // The full envelope is tried first. If that fails, or leaves no EventMessage, the
+                    // whole text is read as a bare EventMessage inside a new envelope.
                     tempMessage.RabbitMqMessage = Newtonsoft.Json.JsonConvert.DeserializeObject<RabbitMqMessage>(message);
+                    if (tempMessage.RabbitMqMessage.EventMessage == null)
+                        throw new Newtonsoft.Json.JsonSerializationException("No event message in the envelope");
                 }
                 catch (Exception)
                 {

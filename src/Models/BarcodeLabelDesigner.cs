@@ -89,10 +89,9 @@ namespace belmeTix.AppCommon.Models
                 designer.ItemDescriptions.Add(item.Clone());
             }
 
-            // This runs on the source designer, not on the copy, so the appended fields land in
-            // the source list. It also needs at least one existing item, because Max throws on an
-            // empty list.
-            AddNewlyAddedItemDescriptions(barcodeDesigener);
+            // The copy gets the fields that older designs lack; the source is left as it is. This
+            // needs at least one existing item, because Max throws on an empty list.
+            AddNewlyAddedItemDescriptions(designer);
 
             return designer;
         }
@@ -192,26 +191,26 @@ namespace belmeTix.AppCommon.Models
         }
 
         /// <summary>
-        /// Compares by index over this list only, so a shorter argument list throws
-        /// ArgumentOutOfRangeException, and extra entries in a longer one are ignored.
+        /// Compares by index; lists of different lengths are not equal.
         /// </summary>
         public bool CompareItemDescriptions(List<ItemDescription> itemDescriptions)
         {
-            return this.ItemDescriptions.Where((t, i) => itemDescriptions[i].Status != t.Status || 
+            return this.ItemDescriptions.Count == itemDescriptions.Count &&
+                   this.ItemDescriptions.Where((t, i) => itemDescriptions[i].Status != t.Status || 
                                                          itemDescriptions[i].Position != t.Position ||
                                                          itemDescriptions[i].Name != t.Name ||
                                                          itemDescriptions[i].Value != t.Value).Any() == false;
         }
 
         /// <summary>
-        /// Returns the first field's name whether it is enabled or not, and an empty string when
-        /// the list is empty or null.
+        /// Returns the first enabled field's name, and an empty string when no field is enabled or
+        /// the list is null.
         /// </summary>
         public string GetLine1()
         {
             try
             {
-                return this.ItemDescriptions[0].Name;
+                return this.ItemDescriptions.Find(x => x.Status).Name;
             }
             catch (Exception)
             {

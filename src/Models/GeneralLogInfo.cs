@@ -50,10 +50,8 @@ namespace belmeTix.AppCommon.Models
             {
                 RowId = Guid.NewGuid();
             }
-            // The date is formatted with the current culture. The station and description values
-            // get a leading space and the date a trailing space inside their quotes, and these
-            // spaces are stored.
-            return string.Format("Insert into GeneralLog(rowid,Creation_Date,store_id,station_id,logtype,cashier_id,description) values('{0}','{1} ','{2}',' {3}', {4},'{5}',' {6}')", RowId.ToString(), this.Creation_date, EscapeSql(Store_ID), EscapeSql(Station_ID), (int)MessageSource, EscapeSql(Cashier_ID), EscapeSql(Description));
+            // The date is written in the sortable ISO form, whatever the current culture.
+            return string.Format("Insert into GeneralLog(rowid,Creation_Date,store_id,station_id,logtype,cashier_id,description) values('{0}','{1}','{2}','{3}', {4},'{5}','{6}')", RowId.ToString(), this.Creation_date.ToString("s"), EscapeSql(Store_ID), EscapeSql(Station_ID), (int)MessageSource, EscapeSql(Cashier_ID), EscapeSql(Description));
         }
 
         public string GetGeneralLogUpdateTemplate()

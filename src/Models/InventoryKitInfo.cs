@@ -16,10 +16,12 @@ namespace belmeTix.AppCommon.Models
         public decimal  CostPer { get; set; }
         public InventoryKitInfo(DataRow dr)
         {
-            // Only the "ItemNum" column is read here. The other properties keep their default
-            // values.
             ItemNum = PCA_DB.getString(dr, "ItemNum");
-            ItemNum = PCA_DB.getString(dr, "ItemNum");
+            ItemName = PCA_DB.getString(dr, "ItemName");
+            PricePer = PCA_DB.getCurr(dr, "PricePer");
+            Quantity = PCA_DB.getDouble(dr, "Quantity");
+            Disc = PCA_DB.getFloat(dr, "Disc");
+            CostPer = PCA_DB.getCurr(dr, "CostPer");
         }
     }
 }

@@ -272,8 +272,9 @@ namespace belmeTix.AppCommon.Progress
                 return;
             }
 
-            // Closes the view directly from the background thread.
-            Close();
+            // The full variant closes through the dispatcher too, since only the UI thread may
+            // close the view.
+            AppDispatcher.BeginInvoke(() => Close());
         }
 
         IShowProgress IShowProgress.SetFailed()
