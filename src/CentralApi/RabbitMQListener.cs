@@ -39,7 +39,7 @@ namespace belmeTix.AppCommon.CentralApi
         }
         #endregion
 
-        #region IDisposable base }
+        #region IDisposable
         /// <summary>
         /// The channel is closed before its connection. The fields are nulled so that repeat calls
         /// do nothing.
@@ -186,7 +186,7 @@ namespace belmeTix.AppCommon.CentralApi
         {
             try
             {
-                var tempMessage = new SchedulerMessage();
+                var schedulerMessage = new SchedulerMessage();
 
                 try
                 {
@@ -194,31 +194,24 @@ namespace belmeTix.AppCommon.CentralApi
 
                     // The full envelope is tried first. If that fails, or leaves no EventMessage, the
                     // whole text is read as a bare EventMessage inside a new envelope.
-                    tempMessage.RabbitMqMessage = Newtonsoft.Json.JsonConvert.DeserializeObject<RabbitMqMessage>(message);
-                    if (tempMessage.RabbitMqMessage.EventMessage == null)
+                    schedulerMessage.RabbitMqMessage = Newtonsoft.Json.JsonConvert.DeserializeObject<RabbitMqMessage>(message);
+                    if (schedulerMessage.RabbitMqMessage.EventMessage == null)
                         throw new Newtonsoft.Json.JsonSerializationException("No event message in the envelope");
                 }
                 catch (Exception)
                 {
-                    try
-                    {
-                        tempMessage.RabbitMqMessage = new RabbitMqMessage();
-                        tempMessage.RabbitMqMessage.EventMessage = Newtonsoft.Json.JsonConvert.DeserializeObject<EventMessage>(message);
-                    }
-                    catch (Exception exInner)
-                    {
-                        throw exInner;
-                    }
+                    schedulerMessage.RabbitMqMessage = new RabbitMqMessage();
+                    schedulerMessage.RabbitMqMessage.EventMessage = Newtonsoft.Json.JsonConvert.DeserializeObject<EventMessage>(message);
                 }
 
                 // Keeps the original text for both parse paths.
-                tempMessage.RabbitMqMessage.Rawdata = message;                
+                schedulerMessage.RabbitMqMessage.Rawdata = message;                
                 // GetMessageSource may fill EventMsg from Params, so subscribers see the derived
                 // name.
-                tempMessage.Source = GetMessageSource(tempMessage.RabbitMqMessage.EventMessage);
+                schedulerMessage.Source = GetMessageSource(schedulerMessage.RabbitMqMessage.EventMessage);
 
 
-                belmeTix.Common.Visuals.Util.ApplicationEx.PubSub.GetEvent<SchedulerMessageEvent>().Publish(tempMessage);
+                belmeTix.Common.Visuals.Util.ApplicationEx.PubSub.GetEvent<SchedulerMessageEvent>().Publish(schedulerMessage);
             }
             catch (Exception ex)
             {
@@ -233,7 +226,7 @@ namespace belmeTix.AppCommon.CentralApi
 
         private MessageSource GetMessageSource(EventMessage message)
         {
-            MessageSource tempMessageSource = MessageSource.None;
+            MessageSource messageSource = MessageSource.None;
             // When only Params is set, every slash is stripped, e.g. "/getsiteinfo" becomes
             // "getsiteinfo" and "/process/data" becomes "processdata".
             if (string.IsNullOrEmpty(message.EventMsg) && !string.IsNullOrEmpty(message.Params))
@@ -247,17 +240,17 @@ namespace belmeTix.AppCommon.CentralApi
             switch (message.EventMsg.ToLower())
             {
                 case "getsiteinfo":
-                    tempMessageSource = MessageSource.RabbitMqSiteProfile;
+                    messageSource = MessageSource.RabbitMqSiteProfile;
                     break;
                 case "getstoreinfo":
-                    tempMessageSource = MessageSource.CentralApiMobileInventory;
+                    messageSource = MessageSource.CentralApiMobileInventory;
                     break;
                 case "processdata":
-                    tempMessageSource = MessageSource.CentralApiMobileProcessData;
+                    messageSource = MessageSource.CentralApiMobileProcessData;
                     break;
             }
 
-            return tempMessageSource;
+            return messageSource;
         }
 
         public void OnChannelOpened()
