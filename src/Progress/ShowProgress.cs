@@ -175,7 +175,7 @@ namespace belmeTix.AppCommon.Progress
             }
             else if (e.ButtonModel.ActionId == "close.button")
             {
-                ((IShowProgress)this).Close();
+                Close();
             }
         }
 
