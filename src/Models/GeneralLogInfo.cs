@@ -51,7 +51,7 @@ namespace belmeTix.AppCommon.Models
                 RowId = Guid.NewGuid();
             }
             // The date is written in the sortable ISO form, whatever the current culture.
-            return string.Format("Insert into GeneralLog(rowid,Creation_Date,store_id,station_id,logtype,cashier_id,description) values('{0}','{1}','{2}','{3}', {4},'{5}','{6}')", RowId.ToString(), this.Creation_date.ToString("s"), EscapeSql(Store_ID), EscapeSql(Station_ID), (int)MessageSource, EscapeSql(Cashier_ID), EscapeSql(Description));
+            return string.Format("Insert into GeneralLog(rowid,Creation_Date,store_id,station_id,logtype,cashier_id,description) values('{0}','{1}','{2}','{3}', {4},'{5}','{6}')", RowId, this.Creation_date.ToString("s"), EscapeSql(Store_ID), EscapeSql(Station_ID), (int)MessageSource, EscapeSql(Cashier_ID), EscapeSql(Description));
         }
 
         public string GetGeneralLogUpdateTemplate()
@@ -60,16 +60,16 @@ namespace belmeTix.AppCommon.Models
         }
 
         /// <summary>
-        /// Both queries filter on LogType 0 and order newest first.
+        /// Both queries filter on the TimeClock log type and order newest first.
         /// </summary>
         public static string GetGeneralLogSpecificTemplate()
         {
-            return string.Format("Select TOP 1 * from GeneralLog where LogType = {0}  order by Creation_Date desc ", 0);
+            return string.Format("Select TOP 1 * from GeneralLog where LogType = {0}  order by Creation_Date desc ", (int)MessageSource.TimeClock);
         }
 
         public static string GetGeneralLogTemplate()
         {
-            return string.Format("Select * from GeneralLog where LogType = {0}  order by Creation_Date desc ", 0);
+            return string.Format("Select * from GeneralLog where LogType = {0}  order by Creation_Date desc ", (int)MessageSource.TimeClock);
         }
 
         /// <summary>
