@@ -20,7 +20,7 @@ namespace belmeTix.AppCommon.Models
         public InvoicePickItemInfo(DataRow dr)
         {                     
             ItemNumber = PCA_DB.getString(dr, "ItemNum");
-            quantity = PCA_DB.getString(dr, "quantity").ToString();
+            quantity = PCA_DB.getString(dr, "quantity");
         }
         /// <summary>
         /// Lets callers create an item and set its properties in code.

@@ -26,7 +26,7 @@ namespace belmeTix.AppCommon.Models
         /// <summary>
         /// {0} receives the criteria text built from GetCriteria.
         /// </summary>
-        private const string querytString = @"Select Cashier_ID from Employee {0} ";
+        private const string queryString = @"Select Cashier_ID from Employee {0} ";
 
         public Item_PicklistInfo(string storeId,string emailId)
         {
@@ -54,7 +54,7 @@ namespace belmeTix.AppCommon.Models
             try
             {
                 // A failed query is logged by message only, and the method then returns "".
-                EmpId = DbUtil.ExecuteScalarQuery<string>(string.Format(querytString, Utilites.GetCriteria(GetCriteria(emailId, storeid))), AppInfo.ConnectionString);
+                EmpId = DbUtil.ExecuteScalarQuery<string>(string.Format(queryString, Utilites.GetCriteria(GetCriteria(emailId, storeid))), AppInfo.ConnectionString);
                 return EmpId;
             }
             catch(Exception e)
