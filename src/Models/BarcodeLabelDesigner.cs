@@ -71,20 +71,20 @@ namespace belmeTix.AppCommon.Models
         /// BarcodeLabels is shared with the source list, not copied, while ItemDescriptions are
         /// copied item by item.
         /// </summary>
-        public BarcodeLabelDesigner BarcodeLabelCloneDesigner(BarcodeLabelDesigner barcodeDesigener)
+        public BarcodeLabelDesigner BarcodeLabelCloneDesigner(BarcodeLabelDesigner barcodeDesigner)
         {
             var designer = new BarcodeLabelDesigner()
             {
-                CurrentBarcodeLabel = barcodeDesigener.CurrentBarcodeLabel,
-                DesignName = barcodeDesigener.DesignName,
-                PrintBarcode = barcodeDesigener.PrintBarcode,
-                PrintDimension = barcodeDesigener.PrintDimension,
-                Id = barcodeDesigener.Id,
-                PrinterType = barcodeDesigener.PrinterType,
-                BarcodeLabels = barcodeDesigener.BarcodeLabels,
+                CurrentBarcodeLabel = barcodeDesigner.CurrentBarcodeLabel,
+                DesignName = barcodeDesigner.DesignName,
+                PrintBarcode = barcodeDesigner.PrintBarcode,
+                PrintDimension = barcodeDesigner.PrintDimension,
+                Id = barcodeDesigner.Id,
+                PrinterType = barcodeDesigner.PrinterType,
+                BarcodeLabels = barcodeDesigner.BarcodeLabels,
                 ItemDescriptions = new List<ItemDescription>()
             };
-            foreach (var item in barcodeDesigener.ItemDescriptions)
+            foreach (var item in barcodeDesigner.ItemDescriptions)
             {
                 designer.ItemDescriptions.Add(item.Clone());
             }
@@ -171,18 +171,18 @@ namespace belmeTix.AppCommon.Models
         /// </summary>
         public override bool Equals(object obj)
         {
-            var obj2 = obj as BarcodeLabelDesigner;
-            if (!(obj is BarcodeLabelDesigner))
+            var other = obj as BarcodeLabelDesigner;
+            if (other == null)
             {
-                obj2 = new BarcodeLabelDesigner(this.PrinterType) { Id = this.Id };            
+                other = new BarcodeLabelDesigner(this.PrinterType) { Id = this.Id };            
             }
 
-            if (this.DesignName != obj2.DesignName ||
-                this.Id != obj2.Id ||
-                this.CurrentBarcodeLabel != obj2.CurrentBarcodeLabel ||
-                this.PrintBarcode != obj2.PrintBarcode ||
-                this.PrintDimension != obj2.PrintDimension ||
-                this.CompareItemDescriptions(obj2.ItemDescriptions) == false)
+            if (this.DesignName != other.DesignName ||
+                this.Id != other.Id ||
+                this.CurrentBarcodeLabel != other.CurrentBarcodeLabel ||
+                this.PrintBarcode != other.PrintBarcode ||
+                this.PrintDimension != other.PrintDimension ||
+                this.CompareItemDescriptions(other.ItemDescriptions) == false)
             {
                 return false;
             }
@@ -228,10 +228,7 @@ namespace belmeTix.AppCommon.Models
             {
                 return string.Join("/", this.ItemDescriptions.FindAll(x=>x.Status)
                                                             .Select(x=>x.Name.ToString())
-                                                            .ToList()
-                                                            .Skip(1)
-                                                            .ToList()
-                                                            .AsEnumerable());
+                                                            .Skip(1));
             }
             catch (Exception)
             {
